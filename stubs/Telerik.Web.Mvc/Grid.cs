@@ -1,0 +1,32 @@
+// Stand-in for the Telerik grid's server side, which no registry serves: what TestController uses.
+using System.Collections;
+using System.Linq;
+using System.Web.Mvc;
+
+namespace Telerik.Web.Mvc
+{
+    // The rows a grid shows, and their count
+    public class GridModel
+    {
+        public GridModel(IEnumerable data)
+        {
+            this.Data = data;
+            this.Total = data.Cast<object>().Count();
+        }
+
+        public IEnumerable Data { get; set; }
+
+        public int Total { get; set; }
+    }
+
+    // Answers an Ajax request for a view of a GridModel with that model as JSON
+    public class GridActionAttribute : ActionFilterAttribute
+    {
+        public override void OnActionExecuted(ActionExecutedContext filterContext)
+        {
+            var view = filterContext.Result as ViewResultBase;
+            if (view != null && view.Model is GridModel && filterContext.HttpContext.Request.IsAjaxRequest())
+                filterContext.Result = new JsonResult { Data = view.Model, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+        }
+    }
+}
