@@ -75,12 +75,12 @@ namespace PetaPoco
 
 	#region Database
 
-	// Runs SQL on the connection named in the app's config and maps rows to POCOs
+	// Runs SQL and maps rows to POCOs
 	public class Database
 	{
 		ConnectionStringSettings _settings;
 
-		// Takes the named connection string, whose providerName is a DbProviderFactories one
+		// Takes a connection string name from the app's config
 		public Database(string connectionStringName)
 		{
 			_settings = ConfigurationManager.ConnectionStrings[connectionStringName];
@@ -112,7 +112,7 @@ namespace PetaPoco
 				return cmd.ExecuteNonQuery();
 		}
 
-		// Maps a row's columns to new objects of the types in turn, moving on at a column the last lacks or has
+		// Maps each row to new objects of the types in turn, moving on at a column that one lacks or has taken
 		List<object[]> Read(string sql, params Type[] types)
 		{
 			var rows = new List<object[]>();
@@ -154,7 +154,7 @@ namespace PetaPoco
 			return Read(sql, typeof(T)).Select(row => (T)row[0]);
 		}
 
-		// Maps each row to a T1 and a T2, and hands the T2 to the T1's property of its type
+		// Maps each row to a T1 and a T2, and hands the T2 to the T1's property of type T2
 		public IEnumerable<T1> Query<T1, T2>(string sql)
 		{
 			var link = typeof(T1).GetProperties().First(pi => pi.PropertyType == typeof(T2));

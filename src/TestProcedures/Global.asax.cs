@@ -1,15 +1,13 @@
-using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 
 namespace TestProcedures
 {
-    public class MvcApplication : HttpApplication
+    public class MvcApplication : System.Web.HttpApplication
     {
         protected void Application_Start()
         {
-            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
-                new { controller = "Test", action = "Index", id = UrlParameter.Optional });
+            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Test", action = "Index", id = UrlParameter.Optional });
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Telerik grid's server side, which no registry serves: what TestController uses.
+// Stand-in for the parts of the Telerik grid that TestController uses; no registry serves it.
 using System.Collections;
 using System.Linq;
 using System.Web.Mvc;
@@ -10,8 +10,8 @@ namespace Telerik.Web.Mvc
     {
         public GridModel(IEnumerable data)
         {
-            this.Data = data;
-            this.Total = data.Cast<object>().Count();
+            Data = data;
+            Total = data.Cast<object>().Count();
         }
 
         public IEnumerable Data { get; set; }
