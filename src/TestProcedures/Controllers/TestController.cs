@@ -58,6 +58,8 @@ namespace TestProcedures.Controllers
         {
             try
             {
+                testModel.CreatedBy = int.Parse(collection["User"]);
+                repo.Update(testModel);
                 return RedirectToAction("Index");
             }
             catch
@@ -73,6 +75,7 @@ namespace TestProcedures.Controllers
         {
             try
             {
+                repo.Delete(id);
                 return RedirectToAction("Index");
             }
             catch

@@ -18,5 +18,18 @@ namespace TestProcedures.Models
             testModel.CreatedOn = DateTime.Now;
             dbFactory.Insert(testModel);
         }
+
+        public void Update(Test testModel)
+        {
+            var dbFactory = new Database("TestProcedureDB");
+            dbFactory.Execute("UPDATE Test SET Name = @0, Description = @1, CreatedBy = @2 WHERE ID = @3",
+                testModel.Name, testModel.Description, testModel.CreatedBy, testModel.ID);
+        }
+
+        public void Delete(int id)
+        {
+            var dbFactory = new Database("TestProcedureDB");
+            dbFactory.Execute("DELETE FROM Test WHERE ID = @0", id);
+        }
     }
 }
