@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 pkgs="mono-complete libmono-system-web-mvc3.0-cil mariadb-server mono-fastcgi-server4 nginx"
-dpkg -s $pkgs &>/dev/null || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $pkgs; }
+dpkg -s $pkgs &>/dev/null || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $pkgs; }
 d=/tmp/testprocedures
 if ! mariadb -S $d.sock -e "" 2>/dev/null; then
 	rm -rf $d && mariadb-install-db --user=root --datadir=$d --auth-root-authentication-method=normal >/dev/null
