@@ -126,13 +126,13 @@ namespace PetaPoco
 					for (int i = 0, n = 0; i < r.FieldCount; i++)
 					{
 						var name = r.GetName(i).ToUpper();
-						if ((Column(types[n], name) == null || taken.Contains(name)) && n + 1 < types.Length)
+						var pi = Column(types[n], name);
+						if ((pi == null || taken.Contains(name)) && n + 1 < types.Length)
 						{
-							n++;
+							pi = Column(types[++n], name);
 							taken.Clear();
 						}
 						taken.Add(name);
-						var pi = Column(types[n], name);
 						if (pi != null && !r.IsDBNull(i))
 							pi.SetValue(row[n], Convert.ChangeType(r.GetValue(i), pi.PropertyType), null);
 					}
@@ -162,7 +162,7 @@ namespace PetaPoco
 			{
 				link.SetValue(row[0], row[1], null);
 				return (T1)row[0];
-			});
+			}).ToList();
 		}
 
 		// Inserts a POCO into its table, but for an autoIncrement primary key
