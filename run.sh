@@ -1,5 +1,5 @@
 #!/bin/bash
-# Installs and starts what the site needs; "bash run.sh test" tests, "bash run.sh start" serves it
+# Installs and starts what the site needs; README.md tells how
 set -e
 cd "$(dirname "$0")"
 pkgs="mono-complete libmono-system-web-mvc3.0-cil mariadb-server mono-fastcgi-server4 nginx"

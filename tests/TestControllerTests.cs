@@ -9,7 +9,7 @@ using Xunit;
 
 public class TestControllerTests
 {
-    // The description of the tests that one test makes, to tell them apart
+    // Marks the tests that one test makes
     string tag = Guid.NewGuid().ToString();
 
     Test[] Listed(ActionResult result)
@@ -36,7 +36,7 @@ public class TestControllerTests
     [Fact]
     public void CreateInsertsWithTheChosenUserAndNothingWithoutOne()
     {
-        Assert.Null(((ViewResult)Create("")).Model);
+        Assert.False(((ViewResult)Create("")).ViewData.ModelState.IsValid);
 
         Assert.Equal("Bob Checker", Listed(Create("2")).Single().User.Name);
     }
@@ -52,6 +52,7 @@ public class TestControllerTests
         Assert.Equal("saved", saved.Name);
         Assert.Equal("Bob Checker", saved.User.Name);
         Assert.Equal(created.CreatedOn, saved.CreatedOn);
+        Assert.False(((ViewResult)new TestController().Save(saved, new FormCollection())).ViewData.ModelState.IsValid);
     }
 
     [Fact]

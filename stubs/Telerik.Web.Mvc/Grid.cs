@@ -1,22 +1,18 @@
 // Stand-in for the parts of the Telerik grid that TestController uses; no registry serves it.
 using System.Collections;
-using System.Linq;
 using System.Web.Mvc;
 
 namespace Telerik.Web.Mvc
 {
-    // The rows a grid shows, and their count
+    // The rows a grid shows
     public class GridModel
     {
         public GridModel(IEnumerable data)
         {
             Data = data;
-            Total = data.Cast<object>().Count();
         }
 
         public IEnumerable Data { get; set; }
-
-        public int Total { get; set; }
     }
 
     // Answers an Ajax request for a view of a GridModel with that model as JSON

@@ -45,9 +45,9 @@ namespace TestProcedures.Controllers
                 var data = repo.GetAll();
                 return View(new GridModel(data));
             }
-            catch
+            catch (Exception e)
             {
-                return View();
+                return Failed(e);
             }
         }
 
@@ -62,9 +62,9 @@ namespace TestProcedures.Controllers
                 repo.Update(testModel);
                 return RedirectToAction("Index");
             }
-            catch
+            catch (Exception e)
             {
-                return View();
+                return Failed(e);
             }
         }
 
@@ -78,10 +78,17 @@ namespace TestProcedures.Controllers
                 repo.Delete(id);
                 return RedirectToAction("Index");
             }
-            catch
+            catch (Exception e)
             {
-                return View();
+                return Failed(e);
             }
+        }
+
+        private ActionResult Failed(Exception e)
+        {
+            ModelState.Clear();
+            ModelState.AddModelError("", e.Message);
+            return View("Index", new GridModel(repo.GetAll()));
         }
 
         private void PopulateUsers()

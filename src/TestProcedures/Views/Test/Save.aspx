@@ -1,1 +1,0 @@
-<%@ Page Inherits="System.Web.Mvc.ViewPage" %><% Html.RenderPartial("Index"); %>
